@@ -7,7 +7,6 @@
  */
 using System;
 using Autodesk.Revit;
-using Autodesk.Revit.Collections;
 using System.Windows.Media.Imaging;
 using Microsoft_Win32 = Microsoft.Win32;
 using System.Windows.Forms;

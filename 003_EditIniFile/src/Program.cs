@@ -48,6 +48,7 @@ namespace EditIniFile
                  EAcounter++;
                  iniText = iniText.Remove(index, EAend-index);
                  iniText = iniText.Insert(index, "EACount = " + EAcounter.ToString());
+                 EAend = index + ("EACount = " + EAcounter.ToString()).Length;
 
  
             }

@@ -11,6 +11,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using Autodesk.Revit;
+using MenuItem = Autodesk.Revit.MenuItem;
 
 namespace AddIndigoMenu2009
 {
