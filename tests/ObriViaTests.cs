@@ -23,6 +23,10 @@ namespace Tests
             Assert.AreEqual(10m, slider.Value);
             Assert.AreEqual(10, trackBar.Value);
             Assert.AreEqual(10, trackBar.TickFrequency);
+            slider.Initialize(10, 110, 1, "Low", "High", "mm");
+            slider.Value = 42.7m;
+            Assert.AreEqual(42.7m, slider.Value);
+            Assert.AreEqual(42, trackBar.Value);
         }
 
         [Test]
@@ -31,6 +35,8 @@ namespace Tests
             NumericUpDownEx box = new NumericUpDownEx { UnitString = "mm" };
             box.Value = 3;
             Assert.AreEqual("3 mm", box.Text);
+            box.Text = "12 mm";
+            Assert.AreEqual(12m, box.Value);
         }
 
         [Test]

@@ -100,7 +100,10 @@ namespace AddIndigoMenu2010
             Microsoft_Win32.RegistryKey regKey = Microsoft_Win32.Registry.CurrentUser.OpenSubKey(@"Software\Glare Technologies\Belvoza");
             string installDirectory = "";
             if (regKey != null)
+            {
                 installDirectory = regKey.GetValue("InstallDirectory", "").ToString();
+                regKey.Close();
+            }
             installDirectory = installDirectory + @"\";
             if (installDirectory == @"\" || !Directory.Exists(installDirectory))
             {

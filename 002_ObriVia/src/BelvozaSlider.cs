@@ -1,8 +1,8 @@
 /*
  * Pairs a track bar with a number box that shows a unit, both on one whole-number range, under
  * left and right captions. Initialize must run first to set decimals, unit, range, tick spacing
- * and captions. Moving the track bar copies its position into the number box, while Value clamps
- * its input and sets both controls.
+ * and captions. Moving the track bar to a new integer copies its position into the number box,
+ * while Value clamps its input and sets both controls.
  */
 using System;
 using System.Windows.Forms;
@@ -63,9 +63,10 @@ namespace ObriVia
 
         private void trbSlider_ValueChanged(object sender, EventArgs e)
         {
-            // This also runs when Value sets the track bar, and it copies the integer position
-            // back into the number box.
-            sliderNum.Value = sliderSlider.Value;
+            // This also runs when Value sets the track bar; the number box already holds that
+            // integer part then, so its fraction is kept.
+            if ((int)sliderNum.Value != sliderSlider.Value)
+                sliderNum.Value = sliderSlider.Value;
         }
 
         private void sliderNum_ValueChanged(object sender, EventArgs e)

@@ -68,6 +68,7 @@ namespace EditIniFile
             if (regKey != null)
             {
                 str = regKey.GetValue("InstallDirectory", "").ToString();
+                regKey.Close();
             }
 
             // A missing key, missing value or missing folder all yield an empty string.

@@ -84,7 +84,10 @@ namespace AddIndigoMenu2009
 			RegistryKey key = Registry.CurrentUser.OpenSubKey("Software\\Glare Technologies\\Belvoza");
 			String s = "";
 			if (key != null)
+			{
 				s = key.GetValue("InstallDirectory", "").ToString();
+				key.Close();
+			}
 
 			// Appending before the check means an absent key or empty value leaves only the
 			// separator, which is rejected like a missing folder.
