@@ -8,7 +8,7 @@
 using System;
 using Autodesk.Revit;
 using System.Windows.Media.Imaging;
-using Microsoft_Win32 = Microsoft.Win32;
+using Microsoft.Win32;
 using System.Windows.Forms;
 using System.IO;
 
@@ -29,8 +29,7 @@ namespace AddIndigoMenu2010
             string belvozaPath;
             // The path must be resolved first, because the assembly paths and icon URIs below are
             // built by appending to it; it already ends with a backslash.
-            bool success = GetBelvozaPath(out belvozaPath);
-            if (!success) return IExternalApplication.Result.Failed;
+            if (!GetBelvozaPath(out belvozaPath)) return IExternalApplication.Result.Failed;
 
             // An expired beta returns Failed here, so Revit gets no ribbon panel at all.
             bool isBetaOK = CheckIfBetaIsValid();
@@ -97,7 +96,7 @@ namespace AddIndigoMenu2010
         /// </summary>
         private bool GetBelvozaPath(out string path)
         {
-            Microsoft_Win32.RegistryKey regKey = Microsoft_Win32.Registry.CurrentUser.OpenSubKey(@"Software\Glare Technologies\Belvoza");
+            RegistryKey regKey = Registry.CurrentUser.OpenSubKey(@"Software\Glare Technologies\Belvoza");
             string installDirectory = "";
             if (regKey != null)
             {
