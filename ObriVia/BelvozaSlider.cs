@@ -78,7 +78,7 @@ namespace ObriVia
             get { return (int)sliderNum.Minimum; }
             set
             {
-                sliderNum.Minimum = (decimal)(value);
+                sliderNum.Minimum = value;
                 sliderSlider.Minimum = value;
             }
         }
@@ -88,7 +88,7 @@ namespace ObriVia
             get { return (int)sliderNum.Maximum; }
             set
             {
-                sliderNum.Maximum = (decimal)value;
+                sliderNum.Maximum = value;
                 sliderSlider.Maximum = value;
             }
         }

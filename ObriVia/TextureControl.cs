@@ -70,7 +70,7 @@ namespace ObriVia
             if (img != null)
             {
                 // The ratio is width over height, so a 2000 by 1000 image gives 2.0.
-                AspectRatio = (float)img.Size.Width / (float)img.Size.Height;
+                AspectRatio = (float)img.Size.Width / img.Size.Height;
 
                 // The thumbnail is always 50 by 50, so non-square images are stretched and their
                 // true shape is kept only in AspectRatio.
@@ -95,7 +95,7 @@ namespace ObriVia
         {
             get
             {
-                return ((float)numSampleWidth.Value);
+                return (float)numSampleWidth.Value;
             }
             set
             {
